@@ -79,6 +79,12 @@ public class LevelManager_5 : LevelManager
             holdingObject = gameObject;
             UIManager.Instances.SetDragging();
         }
+
+        // A clicked splash is cleared away.
+        if (gameObject.GetComponent<WaterSplash>() != null)
+        {
+            gameObject.GetComponent<WaterSplash>().OnClicked();
+        }
     }
 
     /// <summary>

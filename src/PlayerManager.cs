@@ -50,9 +50,9 @@ public class PlayerManager : MonoBehaviour
             // A release is when the slot was filled last frame and is empty now.
             if (mpos == epos && lmpos != epos)
             {
-                GameObject clickedObject = Utility.GetObjectByMousePosition(mpos);
+                GameObject clickedObject = Utility.GetObjectByMousePosition(lmpos);
 
-                Vector3 worldPosition = GameManager.currentCamera.ScreenToWorldPoint(new Vector3(mpos.x, mpos.y, 10));
+                Vector3 worldPosition = GameManager.currentCamera.ScreenToWorldPoint(new Vector3(lmpos.x, lmpos.y, 10));
 
                 if (clickedObject != null)
                     ClickedObjectUp(clickedObject, worldPosition);

@@ -1,0 +1,4 @@
+public class TAG
+{
+    public const string Destroyer = "Destroyer";
+}
