@@ -24,15 +24,15 @@ public class LevelManager_4 : LevelManager
 
 	public override void OnUpdate()
 	{
-		float a = 0;
+		float sum = 0;
 		for (int i = 0; i < 9; i++)
 		{
-			a += GetBarValue(i);
+			sum += GetBarValue(i);
 		}
-		print(a);
+		print(sum);
 		// This is an exact float comparison, so the level ends only when the nine values sum to
 		// exactly 9, as when every bar holds 1.
-		if (a == 9)
+		if (sum == 9)
 		{
 			// The labels are set before CompleteLevel runs.
 			for (int i=0; i<loadingBars.Length; i++)
