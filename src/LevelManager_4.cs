@@ -12,7 +12,7 @@ public class LevelManager_4 : LevelManager
 	public override void StartLevel()
 	{
 		barValues = new float[9];
-		for (int i = 0; i < 9; i++)
+		for (int i = 0; i < barValues.Length; i++)
 		{
 			// Bars 1, 2, 3, 6 and 8 start full, leaving bars 0, 4, 5 and 7 for the player.
 			if(i == 1 || i == 2 || i==3 || i==6 || i==8)
@@ -25,7 +25,7 @@ public class LevelManager_4 : LevelManager
 	public override void OnUpdate()
 	{
 		float sum = 0;
-		for (int i = 0; i < 9; i++)
+		for (int i = 0; i < barValues.Length; i++)
 		{
 			sum += GetBarValue(i);
 		}
