@@ -114,7 +114,7 @@ public class PlayerManager : MonoBehaviour
             if (i >= mpos.Length)
                 break;
 
-            mpos[i] = new Vector2(Input.GetTouch(i).position.x, Input.GetTouch(i).position.y);
+            mpos[i] = Input.GetTouch(i).position;
         }
     }
 
